@@ -33,6 +33,7 @@ public class GenericText : MonoBehaviour {
 
         // Setting dialogStore stops camera panning while this item is shown.
         AppController.dialogStore = true;
+        AppController.instantiatedInStore = gameObject;
     }
 	// Use this for initialization
 	void Start () {

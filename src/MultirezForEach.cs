@@ -13,6 +13,8 @@ public class MultirezForEach : MonoBehaviour {
 
 	void Awake() {
 
+		// The money grabbed in the scene before becomes the player's.
+		AppController.totalMoney += AppController.score;
 		AppController.watchPositionChange = false;
 		
 		// Only scene 4, with enough money for Economy.price(0,1), consults Economy.IsItOn.

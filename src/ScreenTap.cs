@@ -337,6 +337,7 @@ public class ScreenTap : MonoBehaviour {
             // Hits 1 to 4 fire the animator triggers "1" to "4". The fifth hit spawns the
             // catchable diamond, removes the animated one and resets the count.
             diamondTapCount++;
+            AppController.diamondAnim = collided.gameObject;
 
             if (diamondTapCount <= 4)
             {

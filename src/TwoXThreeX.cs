@@ -4,8 +4,8 @@ public class TwoXThreeX : MonoBehaviour {
 
 	public float timer;	
 	// Use this for initialization
-	void Start () {
-		// Hides this multiplier timer seconds after Start.
+	void OnEnable () {
+		// Hides this multiplier timer seconds after each time it is shown.
 		Invoke("OffMe" , timer);
 	}
 	
