@@ -98,9 +98,7 @@ public static class Scenes
         }
         Cross done0 = Item(pages[0], 0, 0, -1.5f, true);
         Cross done1 = Item(pages[0], 0, 1, 1.5f, false);
-        LevelIsLocked locked = Obj("Locked", pages[1], 0, 0).AddComponent<LevelIsLocked>();
-        locked.fontSize = 40;
-        locked.ScorePos = new Vector2(200, 400);
+        Obj("Locked", pages[1], 0, 0).AddComponent<LevelIsLocked>();
         done0.handHint = done1.handHint = new[] { Obj("HandHint", pages[0], 0, -4) };
     }
 
@@ -116,8 +114,6 @@ public static class Scenes
         dialog.transform.localPosition = Vector3.zero;
         dialog.levelNumber = level;
         dialog.myNumber = n;
-        dialog.fontSize = 40;
-        dialog.ScorePos = new Vector2(300, 500);
         open.all = new[] { dialog.gameObject };
         Obj("Picture", dialog.gameObject, 0, 1);
         Buy buy = Button<Buy>("Buy", dialog.gameObject, 0, -2);
@@ -172,7 +168,6 @@ public static class Scenes
         fingers.AddComponent<AudioSource>();
         hand.finalPosition = new Vector3(0, 5, 0);
         hand.speed = 0.2f;
-        hand.singleHand = true;
         hand.lineTuttorial = Obj("Line", null, 0, 0);
         hand.moneyGenerator = new GameObject("MoneyGenerator");
         string[] kinds = { "Green", "Red", "Gold", "Silver" };

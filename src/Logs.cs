@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class Logs {
 
 	// One picture for each achievement 0 to 11; placeholder addresses.
@@ -12,11 +10,10 @@ public class Logs {
 	}
 
 	/// <summary>
-	/// Records that the named event happened and unlocks its achievement: "isFaceBookShare" is
-	/// achievement 1 (People Person) and "BestCatcher" is achievement 3 (Best Catcher).
+	/// Unlocks the named event's achievement: "isFaceBookShare" is achievement 1 (People Person) and
+	/// "BestCatcher" is achievement 3 (Best Catcher).
 	/// </summary>
 	public static void LogSetDone(string name) {
-		PlayerPrefs.SetInt(name, 1);
 		if(name == "isFaceBookShare") {
 			Economy.AchievementUnlocked(1);
 		}

@@ -29,9 +29,8 @@ public static class FB
         callback(new FBResult { Text = "{\"granted_scopes\":\"" + scope + "\"}" });
     }
 
-    public static void Feed(string toId = "", string link = "", string linkName = "", string linkCaption = "", string linkDescription = "",
-        string picture = "", string mediaSource = "", string actionName = "", string actionLink = "", string reference = "",
-        Dictionary<string, string[]> properties = null, Action<FBResult> callback = null)
+    public static void Feed(string toId, string link, string linkName, string linkCaption, string linkDescription, string picture,
+        string mediaSource, string actionName, string actionLink, string reference, Dictionary<string, string[]> properties, Action<FBResult> callback)
     {
         posts++;
         Console.WriteLine("Facebook: posted \"" + linkDescription + "\" with " + picture);

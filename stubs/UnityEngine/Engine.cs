@@ -109,12 +109,12 @@ namespace UnityEngine
 
         internal static List<T> Live<T>() where T : Component
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).Where(c => !(c is Behaviour) || ((Behaviour)(object)c).enabled).ToList();
+            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
         }
 
         static bool Alive(MonoBehaviour b)
         {
-            return b.enabled && b.gameObject.activeInHierarchy && b.gameObject.components.Contains(b);
+            return b.gameObject.activeInHierarchy;
         }
 
         static void Send(GameObject o, string method, object arg)
@@ -147,8 +147,7 @@ namespace UnityEngine
                 b.awoken = true;
                 Message(b, "Awake");
             }
-            if (b.enabled && b.gameObject.activeInHierarchy)
-                Message(b, "OnEnable");
+            Message(b, "OnEnable");
         }
 
         /// <summary>Awake (once) and OnEnable for an object that has become active, then its active children.</summary>

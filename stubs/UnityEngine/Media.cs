@@ -85,7 +85,7 @@ namespace UnityEngine
     {
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public AudioClip clip;
         public bool loop, isPlaying;
@@ -98,14 +98,13 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Keeps its bools and triggers. events names the animation event that the clip behind a bool or
-    /// trigger sends to the object, a clip's length after the bool turns true or the trigger is set.
+    /// events names the animation event that the clip behind a bool or trigger sends to the object, a
+    /// clip's length after the bool turns true or the trigger is set.
     /// </summary>
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         public const float clipLength = 0.1f;
         public readonly Dictionary<string, string> events = new Dictionary<string, string>();
-        public readonly List<string> triggers = new List<string>();
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public void SetBool(string name, bool value)
@@ -119,7 +118,6 @@ namespace UnityEngine
 
         public void SetTrigger(string name)
         {
-            triggers.Add(name);
             Play(name);
         }
 

@@ -10,13 +10,11 @@ namespace UnityEngine
     {
         public string name;
 
-        /// <summary>A game object leaves the scene with its children; a component leaves its object.</summary>
+        /// <summary>The game object leaves the scene with its children; null is ignored.</summary>
         public static void Destroy(Object o)
         {
-            if (o is GameObject)
+            if (o != null)
                 Engine.Remove((GameObject)o);
-            else if (o is Component)
-                ((Component)o).gameObject.components.Remove((Component)o);
         }
 
         /// <summary>Copies the object with its children and components into the scene.</summary>
@@ -25,14 +23,13 @@ namespace UnityEngine
             GameObject copy = Engine.Copy((GameObject)original, null);
             copy.name = original.name + "(Clone)";
             copy.transform.position = position;
-            copy.transform.rotation = rotation;
             Engine.Activate(copy);
             return copy;
         }
 
         public static void DontDestroyOnLoad(Object o)
         {
-            (o as GameObject ?? ((Component)o).gameObject).kept = true;
+            ((GameObject)o).kept = true;
         }
     }
 
@@ -109,19 +106,11 @@ namespace UnityEngine
 
         internal Component Copy()
         {
-            Component c = (Component)MemberwiseClone();
-            if (c is MonoBehaviour)
-                ((MonoBehaviour)c).awoken = ((MonoBehaviour)c).started = false;
-            return c;
+            return (Component)MemberwiseClone();
         }
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool awoken, started;
 
@@ -150,19 +139,16 @@ namespace UnityEngine
             set { localPosition = up == null ? value : value - up.position; }
         }
 
-        /// <summary>Setting the parent keeps the world position, as in Unity.</summary>
         public Transform parent
         {
             get { return up; }
             set
             {
-                Vector3 p = position;
                 if (up != null)
                     up.children.Remove(this);
                 up = value;
                 if (up != null)
                     up.children.Add(this);
-                position = p;
             }
         }
 

@@ -6,7 +6,7 @@ using System.Linq;
 namespace UnityEngine
 {
     /// <summary>Orthographic, size 6.4 on the 720 x 1280 screen: a world unit is 100 pixels.</summary>
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         public float orthographicSize = 6.4f;
         public float aspect = 9f / 16f;
@@ -41,7 +41,7 @@ namespace UnityEngine
         }
     }
 
-    public class Collider2D : Behaviour
+    public class Collider2D : Component
     {
     }
 

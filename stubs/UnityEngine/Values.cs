@@ -15,7 +15,6 @@ namespace UnityEngine
         }
 
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
     }
 
     public struct Vector3
@@ -55,7 +54,6 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public static readonly Quaternion identity = new Quaternion();
     }
 
     public struct Color
@@ -79,7 +77,7 @@ namespace UnityEngine
 
     public enum Space { World, Self }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public static class Mathf
     {
