@@ -12,7 +12,7 @@ public class Timer : MonoBehaviour {
 	void Update () {
         if (!AppController.gameOver)
         {
-            timer = timer + Time.fixedDeltaTime;
+            timer = timer + Time.deltaTime;
         }
         // Counts whole seconds. Achievements 5 to 9 unlock at 20, 40, 60, 100 and 200, and each
         // unlock is requested again on every frame after its threshold.

@@ -23,6 +23,7 @@ public class GameTests
         FB.IsLoggedIn = false;
         AppController.chartBoostMainMenu = false;
         AppController.score = 0;
+        Time.deltaTime = 0.02f;
     }
 
     static void Play(int level)
@@ -266,6 +267,12 @@ public class GameTests
     {
         Play(4);
         Timer timer = Find("Timer").GetComponent<Timer>();
+        Time.deltaTime = 0.01f; // 100 frames a second
+        timer.timer = 19.7f;
+        Host.Wait(0.2f);
+        Assert.Equal(0, PlayerPrefs.GetInt("Achievement5"));
+        Host.Wait(0.2f);
+        Assert.Equal(1, PlayerPrefs.GetInt("Achievement5"));
         timer.timer = 39.95f;
         Host.Wait(0.1f);
         Assert.Equal(new[] { 1, 1, 0 }, new[] { 5, 6, 7 }.Select(n => PlayerPrefs.GetInt("Achievement" + n)));

@@ -250,8 +250,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time;
-        public static readonly float deltaTime = 0.02f, fixedDeltaTime = 0.02f;
+        public static float time, deltaTime = 0.02f;
     }
 
     public static class Screen
