@@ -69,6 +69,7 @@ public class ScreenTap : MonoBehaviour {
 			handMoved = true;
             touched = true;
 			goingForward = true;
+			CancelInvoke("GoingFarward");
 			timer = 0;
             initialPosition = transform.position;
             // timer advances by speed/distance per frame, so a longer reach takes more frames. For
