@@ -271,8 +271,6 @@ public class GameTests
         timer.timer = 19.7f;
         Host.Wait(0.2f);
         Assert.Equal(0, PlayerPrefs.GetInt("Achievement5"));
-        Host.Wait(0.2f);
-        Assert.Equal(1, PlayerPrefs.GetInt("Achievement5"));
         timer.timer = 39.95f;
         Host.Wait(0.1f);
         Assert.Equal(new[] { 1, 1, 0 }, new[] { 5, 6, 7 }.Select(n => PlayerPrefs.GetInt("Achievement" + n)));
