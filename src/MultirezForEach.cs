@@ -53,7 +53,7 @@ public class MultirezForEach : MonoBehaviour {
 	
 		// Forces a 9:16 portrait aspect whatever the device screen shape.
 		Camera.main.aspect = 9f / 16f;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	}
 	
