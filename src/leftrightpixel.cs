@@ -34,7 +34,7 @@ public class leftrightpixel : MonoBehaviour {
         {
             if (Economy.ifLevelLocked(v))
             {
-                levelPrice = Economy.thisLevelPrice(v);;
+                levelPrice = Economy.thisLevelPrice(v);
                 calculatedMoney = levelPrice - AppController.totalMoney;
                 // For example, a width of 200 px, totalMoney 50 and a price of 200 give jump = 50
                 // columns.
