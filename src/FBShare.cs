@@ -42,8 +42,7 @@ public class FBShare : MonoBehaviour {
 	void SetFeedLinkDescription() {
 		// achievementNo is zero-based, so 0 maps to case 1. Values outside 0 to 11 leave
 		// FeedLinkDescription as set in the inspector.
-		int i = achievementNo + 1;
-		switch(i) {
+		switch(achievementNo + 1) {
 			
 		case 1:
 			FeedLinkDescription =  "Loyal Customer - We are the best kind of customers; Yes we are.";
