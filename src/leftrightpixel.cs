@@ -11,7 +11,7 @@ public class leftrightpixel : MonoBehaviour {
     Sprite originalSprite;
     Texture2D originalSpriteTexture;
     Texture2D originalTextureDummy;
-    Texture2D maskedSprite;
+    Texture2D maskedTexture;
     Color[] colorPixel;
 
     public int constIncrement;
@@ -38,7 +38,7 @@ public class leftrightpixel : MonoBehaviour {
                 calculatedMoney = levelPrice - AppController.totalMoney;
                 // For example, a width of 200 px, totalMoney 50 and a price of 200 give jump = 50
                 // columns.
-                jump = Mathf.FloorToInt(maskedSprite.width * (AppController.totalMoney / levelPrice));
+                jump = Mathf.FloorToInt(maskedTexture.width * (AppController.totalMoney / levelPrice));
                 break;
             }
         }
@@ -61,7 +61,7 @@ public class leftrightpixel : MonoBehaviour {
         originalTextureDummy.Apply();
 
         GetComponent<SpriteRenderer>().sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f, 0.5f), 100);
-        maskedSprite = GetComponent<SpriteRenderer>().sprite.texture;     
+        maskedTexture = GetComponent<SpriteRenderer>().sprite.texture;     
     }
 	// Use this for initialization
 	void Start () {
@@ -78,17 +78,17 @@ public class leftrightpixel : MonoBehaviour {
 
     IEnumerator Pixel()
     {
-        while (i <= (maskedSprite.width - 1)){
+        while (i <= (maskedTexture.width - 1)){
         for(int j = i ; j < (i+jump); j++)
         {       
          // Copies one full-height column from the original texture into the masked one.
-         colorPixel= originalSpriteTexture.GetPixels(j,0,1,maskedSprite.height);
-         maskedSprite.SetPixels(j,0,1,maskedSprite.height,colorPixel);
+         colorPixel= originalSpriteTexture.GetPixels(j,0,1,maskedTexture.height);
+         maskedTexture.SetPixels(j,0,1,maskedTexture.height,colorPixel);
         }
-        maskedSprite.Apply();
+        maskedTexture.Apply();
         yield return new WaitForSeconds(0.02f);
         i = i + jump;         
-        if(i > (maskedSprite.width - jump))
+        if(i > (maskedTexture.width - jump))
         {
             break;
         }
@@ -101,10 +101,10 @@ public class leftrightpixel : MonoBehaviour {
     {
         for (int j = i; j < (jump+i); j++)
         {
-            colorPixel = originalSpriteTexture.GetPixels(j, 0, 1, maskedSprite.height);
-            maskedSprite.SetPixels(j, 0, 1, maskedSprite.height, colorPixel);
+            colorPixel = originalSpriteTexture.GetPixels(j, 0, 1, maskedTexture.height);
+            maskedTexture.SetPixels(j, 0, 1, maskedTexture.height, colorPixel);
         }
-        maskedSprite.Apply();
+        maskedTexture.Apply();
         i = i + jump;
     }
 }
